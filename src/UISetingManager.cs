@@ -68,6 +68,8 @@ public class UISetingManager : framework.Utils.Singleton<UISetingManager>
     [SerializeField]
     private GameObject _QuitObj;
 
+    private bool startMark;
+
 
     /// <summary>
     /// Marks are filled once at start; afterwards each settings panel refreshes them through the

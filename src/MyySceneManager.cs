@@ -1,0 +1,9 @@
+using UnityEngine.SceneManagement;
+
+public static class MyySceneManager
+{
+    public static void LoadScene(string sceneName)
+    {
+        SceneManager.LoadScene(sceneName);
+    }
+}
