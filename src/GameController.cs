@@ -34,10 +34,10 @@ public class GameController : MonoBehaviour
     }
 
     /// <summary>
-    /// Resumes play at the play speed.
+    /// Resumes play at normal speed.
     /// </summary>
     public void ContinueGame()
     {
-        Time.timeScale = 3.6f;
+        Time.timeScale = 1f;
     }
 }

@@ -23,15 +23,14 @@ public class UIExit : ScaleUI
 
     public void OnExitNo()
     {
-        // In a game the controller resumes play; without one the time scale is set directly to the
-        // fixed value below.
+        // In a game the controller resumes play; without one the time scale goes back to normal.
         if (GameManager.Instance.gameControllerScript != null)
         {
             GameManager.Instance.gameControllerScript.ContinueGame();
         }
         else
         {
-            Time.timeScale = 3.6f;
+            Time.timeScale = 1f;
         }
 
         Hide();

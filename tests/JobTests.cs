@@ -261,7 +261,7 @@ public class JobTests
         exit.Show();
 
         exit.OnExitNo();
-        Assert.Equal(3.6f, Time.timeScale);
+        Assert.Equal(1f, Time.timeScale);
         Assert.True(Obj("shotClick").activeSelf);
         Assert.False(Obj("exit").activeSelf);
 
@@ -273,7 +273,7 @@ public class JobTests
     }
 
     [Fact]
-    public void ExitInTheMenuSetsThePlaySpeedAndExitYesQuits()
+    public void ExitInTheMenuRestoresNormalTimeAndExitYesQuits()
     {
         Load("Menu");
         Time.timeScale = 0;
@@ -281,7 +281,7 @@ public class JobTests
         exit.Show();
 
         exit.OnExitNo();
-        Assert.Equal(3.6f, Time.timeScale);
+        Assert.Equal(1f, Time.timeScale);
         Assert.False(Obj("exit").activeSelf);
 
         var quit = false;
