@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
@@ -18,7 +19,7 @@ public class UIExit : ScaleUI
     public void OnBackMenu()
     {
         Hide();
-        MyySceneManager.LoadScene("Menu");
+        SceneManager.LoadScene("Menu");
     }
 
     public void OnExitNo()

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public class UIPause : MonoBehaviour
@@ -9,7 +10,7 @@ public class UIPause : MonoBehaviour
     /// </summary>
     public void OnBackToMenu()
     {
-        MyySceneManager.LoadScene("Menu");
+        SceneManager.LoadScene("Menu");
     }
 
 }

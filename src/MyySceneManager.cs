@@ -1,9 +1,0 @@
-using UnityEngine.SceneManagement;
-
-public static class MyySceneManager
-{
-    public static void LoadScene(string sceneName)
-    {
-        SceneManager.LoadScene(sceneName);
-    }
-}
