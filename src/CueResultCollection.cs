@@ -58,10 +58,9 @@ public class CueResultCollection
         }
         else
         {
-            var colorNum = ball.tag;
             // Tag must be "Ball" plus a number, e.g. "Ball8" gives 8; other tags make int.Parse
             // throw.
-            var num = int.Parse(colorNum.Replace("Ball", string.Empty));
+            var num = int.Parse(ball.tag.Replace("Ball", string.Empty));
             // Ball 8 only sets its flag and never goes into _potBalls.
             if (num == 8)
             {

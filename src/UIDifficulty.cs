@@ -74,9 +74,7 @@ public class UIDifficulty : UIRadio
         // after switching from another value.
         _enbaleAllBtns();
 
-        GameSetting setting = GameManager.Instance.GameSetting;
-        
-     switch (GameManager.Instance.GameSetting._gameDifficulty)
+        switch (GameManager.Instance.GameSetting._gameDifficulty)
         {
             case GameSetting.GameDifficulty.Very_Weak:
                 SetOn(_veryWeakBtn);

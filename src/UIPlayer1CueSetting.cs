@@ -62,8 +62,6 @@ public class UIPlayer1CueSetting : UIRadio
         // Every button is turned off first so that only the stored index ends up marked.
         _disableAllBtns();
 
-        GameSetting setting = GameManager.Instance.GameSetting;
-
         switch (GameManager.Instance.GameSetting._player1CueIdx)
         {
             case 0:

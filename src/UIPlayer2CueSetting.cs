@@ -61,8 +61,6 @@ public class UIPlayer2CueSetting : UIRadio
         // Every button is turned off first so that only the stored index ends up marked.
         _disableAllBtns();
 
-        GameSetting setting = GameManager.Instance.GameSetting;
-
         switch (GameManager.Instance.GameSetting._player2CueIdx)
         {
             case 0:

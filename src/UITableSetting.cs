@@ -65,8 +65,6 @@ public class UITableSetting : UIRadio
         // Every button is turned off first so that only the stored index ends up marked.
         _disableAllBtns();
 
-        GameSetting setting = GameManager.Instance.GameSetting;
-
         switch (GameManager.Instance.GameSetting._tableIdx)
         {
             case 0:
